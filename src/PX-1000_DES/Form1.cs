@@ -240,10 +240,10 @@ namespace PX_1000_DES
             byte s;
             do
             {
-                s = (byte)(TBox_Schluessel.Text[T] & 0xF);  // erster byte beim Schlüssel immer unten anfangen
+                s = (byte)(TBox_Schluessel.Text[2 * T] & 0xF);  // erster byte beim Schlüssel immer unten anfangen
                 s = (byte)(s << 4);                        // 4 Bit nach oben schieben
                 T++;
-                s = (byte)(s | (TBox_Schluessel.Text[T + 1]) & 0xF);  // zweiter byte  am unteren Platz
+                s = (byte)(s | (TBox_Schluessel.Text[2 * T - 1]) & 0xF);  // zweiter byte  am unteren Platz
                 Array_key[T - 1] = s;
                 TBox_HexSchluessel.AppendText("0x" + s.ToString("x2") + " ");
             }
@@ -313,10 +313,10 @@ namespace PX_1000_DES
             byte s;
             do
             {
-                s = (byte)(TBox_Schluessel.Text[w] & 0xF);
+                s = (byte)(TBox_Schluessel.Text[2 * w] & 0xF);
                 s = (byte)(s << 4);
                 w++;
-                s = (byte)(s | (TBox_Schluessel.Text[w + 1]) & 0xF);  // Rechnung wie bei Codieren DES encryption
+                s = (byte)(s | (TBox_Schluessel.Text[2 * w - 1]) & 0xF);  // Rechnung wie bei Codieren DES encryption
                 Array_key[w - 1] = s;
                 TBox_HexSchluessel.AppendText("0x" + s.ToString("x2") + " ");
             }

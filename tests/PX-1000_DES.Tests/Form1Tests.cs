@@ -62,12 +62,12 @@ namespace PX_1000_DES.Tests
 
         private static IEnumerable<Control> Alle(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Alle(k)));
 
-        private void Verschluesseln(string text, string schluessel)
+        private List<string> Verschluesseln(string text, string schluessel)
         {
             C("TBox_Klartext").Text = text;
             Klick("Bt_Codieren");
             C("TBox_Schluessel").Text = schluessel;
-            Klick("Bt_chiff");
+            return Klick("Bt_chiff");
         }
 
         [Fact]
@@ -82,6 +82,19 @@ namespace PX_1000_DES.Tests
             Klick("Bt_Dechiff");
             Klick("Bt_Decodieren");
             Assert.Equal("Hallo PX-1000 Å£", C("TBox_Klartext").Text);
+        }
+
+        [Fact]
+        public void ChiffrierenNurMitVollemSchluessel()
+        {
+            Assert.Equal(new[] { "Kein Schlüssel eingegeben!" }, Verschluesseln("PX-1000 Å£", "314159265358979"));
+            Assert.Equal("", C("TBox_HexGTX").Text);
+
+            C("TBox_Schluessel").Text = "3141592653589793";
+            Klick("Bt_chiff");
+            Assert.Equal("0x31 0x41 0x59 0x26 0x53 0x58 0x97 0x93 ", C("TBox_HexSchluessel").Text);
+            // openssl des-ecb -K 3141592653589793 -nopad, nach jedem Block die XOR-Paritätssumme
+            Assert.Equal("0xf0 0x14 0x8b 0x1b 0x23 0x78 0xd7 0xac 0x54 0x95 0x9f 0x67 0x2e 0x6a 0xaf 0x46 0x2d 0xed ", C("TBox_HexGTX").Text);
         }
     }
 }
