@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
-// Mono's Windows Forms verträgt keine parallel laufenden Testklassen
+// Windows Forms unter Mono verträgt keine parallel laufenden Testklassen
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PX_1000_DES.Tests
@@ -14,21 +14,29 @@ namespace PX_1000_DES.Tests
     /// <summary>
     /// Tests durch das echte Fenster: Knöpfe werden geklickt, Dialoge wie von einem Benutzer beantwortet.
     /// </summary>
-    public class Form1Tests : IDisposable
+    public class Form1Tests : IDisposable, IClassFixture<Form1Tests.Ordner>
     {
-        private readonly Form1 form = new Form1();
-        private readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-
-        public Form1Tests()
+        /// <summary>
+        /// Ein Ordner für alle Tests, erst am Ende gelöscht: der Dateidialog von Mono hängt, wenn sein zuletzt benutzter Ordner fehlt.
+        /// </summary>
+        public class Ordner : IDisposable
         {
-            Directory.CreateDirectory(dir);
+            public readonly string Pfad = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            public void Dispose() => Directory.Delete(Pfad, true);
+        }
+
+        private readonly Form1 form = new Form1();
+        private readonly string dir;
+
+        public Form1Tests(Ordner ordner)
+        {
+            dir = Directory.CreateDirectory(Path.Combine(ordner.Pfad, Path.GetRandomFileName())).FullName;
             form.Show();
         }
 
         public void Dispose()
         {
             form.Dispose();
-            Directory.Delete(dir, true);
         }
 
         private Control C(string name) => form.Controls[name];
@@ -63,6 +71,8 @@ namespace PX_1000_DES.Tests
 
         private static IEnumerable<Control> Alle(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Alle(k)));
 
+        private byte[] Bytes(string hex) => hex.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(x => Convert.ToByte(x, 16)).ToArray();
+
         private List<string> Verschluesseln(string text, string schluessel)
         {
             C("TBox_Klartext").Text = text;
@@ -83,6 +93,26 @@ namespace PX_1000_DES.Tests
             Klick("Bt_Dechiff");
             Klick("Bt_Decodieren");
             Assert.Equal("Hallo PX-1000 Å£", C("TBox_Klartext").Text);
+        }
+
+        [Fact]
+        public void SonderzeichenUndZeichenzahl()
+        {
+            foreach (string knopf in new[] { "Ta_A", "Ta_ak", "Ta_O", "Ta_L" })
+                Klick(knopf);
+            Assert.Equal("ÅåØ£", C("TBox_Klartext").Text);
+            Assert.Equal("0004", C("Ll_Ktxt").Text);
+        }
+
+        [Fact]
+        public void CodierenMitPx1000Tabelle()
+        {
+            C("TBox_Klartext").Text = "PX-1000 Å£";
+            Klick("Bt_Codieren");
+            // ( am Anfang, Å = 0x82, £ = 0x60, ) = 0x8d am Ende, Nullen bis zum vollen 8-Byte-Block
+            Assert.Equal("0x28 0x50 0x58 0x2d 0x31 0x30 0x30 0x30 0x20 0x82 0x60 0x8d 0x00 0x00 0x00 0x00 ", C("TBox_HexKlartext").Text);
+            Assert.False(C("Bt_Codieren").Enabled);
+            Assert.True(C("Bt_chiff").Enabled);
         }
 
         [Fact]
@@ -117,13 +147,55 @@ namespace PX_1000_DES.Tests
             var anfang = Enumerable.Range(1, w.Length - 1).Where(i => w[i - 1] < 0 && w[i] >= 0).Prepend(0).Append(w.Length).ToList();
             string toene = string.Concat(anfang.Zip(anfang.Skip(1), (a, b) => b - a == 37 ? '1' : b - a == 28 ? '0' : '?'));
             // ab dem fünften gesendeten Byte: 1700 Hz, 8 Bits vom niedrigsten an, Quersumme, zweimal 1300 Hz
-            string nachricht = string.Concat(C("TBox_HexGTX").Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(4).Select(x =>
+            string nachricht = string.Concat(Bytes(C("TBox_HexGTX").Text).Skip(4).Select(x =>
             {
-                string bits = string.Concat(Enumerable.Range(0, 8).Select(i => Convert.ToByte(x, 16) >> i & 1));
+                string bits = string.Concat(Enumerable.Range(0, 8).Select(i => x >> i & 1));
                 return "0" + bits + bits.Count(c => c == '1') % 2 + "11";
             }));
             Assert.StartsWith(new string('1', 1788) + "0000", toene);
             Assert.EndsWith(new string('1', 590) + nachricht + new string('1', 590), toene);
+        }
+
+        [Fact]
+        public void SpeichernMitUndOhneKopf()
+        {
+            Verschluesseln("PX-1000 Å£", "3141592653589793");
+            byte[] gesendet = Bytes(C("TBox_HexGTX").Text);
+            Assert.Equal(new[] { "Speichern IO" }, Klick("Bt_GTX_Header", Path.Combine(dir, "kopf.pxc")));
+            Klick("Bt_SpeichernGTX", Path.Combine(dir, "ohne.pxc"));
+            // Kopf: 0x01, 0x80, Länge der Blöcke, 0x48
+            Assert.Equal(new byte[] { 0x01, 0x80, 16, 0x48 }.Concat(gesendet), File.ReadAllBytes(Path.Combine(dir, "kopf.pxc")));
+            Assert.Equal(gesendet, File.ReadAllBytes(Path.Combine(dir, "ohne.pxc")));
+        }
+
+        [Fact]
+        public void LadenMitKopfUndFalscheAuswahl()
+        {
+            string datei = Path.Combine(dir, "kopf.pxc");
+            Verschluesseln("PX-1000 Å£", "3141592653589793");
+            string gtx = C("TBox_HexGTX").Text;
+            Klick("Bt_GTX_Header", datei);
+            Klick("Bt_New");
+            // mit "ohne Kopf" geladen stimmen die Paritätssummen nicht
+            Assert.Equal(new[] { "Falsche Prüfsumme oder falsche Auswahl -mit - ohne Kopf-" }, Klick("Bt_GTXLaden", datei));
+            Assert.Equal("", C("TBox_HexGTX").Text);
+            Assert.False(C("Bt_Dechiff").Enabled);
+
+            Assert.Empty(Klick("Bt_LadenHeader", datei));
+            Assert.Equal(gtx, C("TBox_HexGTX").Text);
+            Assert.True(C("Bt_Dechiff").Enabled);
+        }
+
+        [Fact]
+        public void NeuStartSetztFensterZurueck()
+        {
+            var knoepfe = new[] { "Bt_Codieren", "Bt_chiff", "Bt_Dechiff", "Bt_Decodieren", "Bt_SpeichernGTX", "Bt_GTX_Header", "Bt_Wave", "Bt_LadenHeader", "Bt_GTXLaden" };
+            var anfangs = knoepfe.Select(k => C(k).Enabled).ToList();
+            Verschluesseln("PX-1000 Å£", "3141592653589793");
+            Klick("Bt_New");
+            foreach (string box in new[] { "TBox_Klartext", "TBox_HexKlartext", "TBox_Schluessel", "TBox_HexSchluessel", "TBox_HexGTX" })
+                Assert.Equal("", C(box).Text);
+            Assert.Equal(anfangs, knoepfe.Select(k => C(k).Enabled));
         }
     }
 }
