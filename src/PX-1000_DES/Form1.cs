@@ -517,6 +517,10 @@ namespace PX_1000_DES
 
                 }
             }
+            else
+            {
+                return; // abgebrochen, kein GTX geladen
+            }
 
             Bt_LadenHeader.Enabled = false;
             Bt_GTXLaden.Enabled = false;

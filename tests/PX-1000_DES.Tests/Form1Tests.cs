@@ -61,7 +61,9 @@ namespace PX_1000_DES.Tests
                         name.Text = offen.Dequeue();
                     else
                         titel.Add(dialog.Text);
-                    alle.OfType<Button>().First(b => new[] { "Save", "Open", "OK" }.Contains(b.Text)).PerformClick();
+                    // ein Dateiname null bricht den Dialog ab
+                    var knoepfe = name != null && name.Text == "" ? new[] { "Cancel" } : new[] { "Save", "Open", "OK" };
+                    alle.OfType<Button>().First(b => knoepfe.Contains(b.Text)).PerformClick();
                 };
                 timer.Start();
                 ((Button)C(knopf)).PerformClick();
@@ -184,6 +186,14 @@ namespace PX_1000_DES.Tests
             Assert.Empty(Klick("Bt_LadenHeader", datei));
             Assert.Equal(gtx, C("TBox_HexGTX").Text);
             Assert.True(C("Bt_Dechiff").Enabled);
+        }
+
+        [Fact]
+        public void LadenAbgebrochenGibtDechiffrierenNichtFrei()
+        {
+            Assert.Empty(Klick("Bt_GTXLaden", (string)null));
+            Assert.False(C("Bt_Dechiff").Enabled);
+            Assert.True(C("Bt_GTXLaden").Enabled);
         }
 
         [Fact]
