@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.IO;
 using System.Security.Cryptography;//für DES
-using System.Runtime.CompilerServices;
 
 namespace PX_1000_DES
 {
@@ -376,14 +375,14 @@ namespace PX_1000_DES
                         ushort a;
                         if (header == 1)
                         {
-                            myStream.WriteByte((byte)0x01); // Header GTX legt die Sendelänge fest
-                            myStream.WriteByte((byte)0x80);     // Kategorie Header /PX-1000
+                            myStream.WriteByte(0x01); // Header GTX legt die Sendelänge fest
+                            myStream.WriteByte(0x80);     // Kategorie Header /PX-1000
                             myStream.WriteByte((byte)((bloecke * 8)));   // Länge des Geheimtextes inclusive Paritaetssumme
-                            myStream.WriteByte((byte)0x48);     // PG CL400R3
+                            myStream.WriteByte(0x48);     // PG CL400R3
                         }
                         for (a = 0; a < Senden.Length; a++)
                         {
-                            myStream.WriteByte((byte)(Senden[a]));  // Bytewerte schreiben 
+                            myStream.WriteByte(Senden[a]);  // Bytewerte schreiben 
                         }
                         myStream.Close();
                     }
