@@ -414,9 +414,8 @@ namespace PX_1000_DES
         private void Laden(byte Header)                      // GTX mit Header laden ,header = 1
                                                              // GTX ohne Header laden, header = 0
         {
-            int bitfehler = 1, i, j, ok;
+            int i, j, ok;
             byte PSfehler;
-            bool TB = true;
 
             OFD_Oeffnen.Filter = "PX-1000 DES (*.pxc)|*.pxc";
             OFD_Oeffnen.FilterIndex = 1;
@@ -470,7 +469,7 @@ namespace PX_1000_DES
                         {
                             if (PSfehler != (lesen[(i - 1)]))
                             {
-                                Fehler |= TB;
+                                Fehler = true;
                             }
                             PSfehler = 0;
                             i++;
@@ -503,7 +502,7 @@ namespace PX_1000_DES
                                 }
                             }
                         }
-                        while (bitfehler <= 1);
+                        while (true);
                     }
                     catch
                     {
