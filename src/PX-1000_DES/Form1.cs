@@ -173,26 +173,26 @@ namespace PX_1000_DES
                 return;
             }
             TBox_Klartext.Clear();
-            ushort Land;
+            ushort Zeiger;
             if (Array_Zwitext[0] == 0x28) // Anfangswert ist | ( 
             {                            // wenn ja muss dieser Wert bei der decodierung ausgelassen werden
-                Land = 1;
+                Zeiger = 1;
             }
             else
             {
-                Land = 0;
+                Zeiger = 0;
             }
             do
             {
-                if (Array_Zwitext[Land] == 0x8D) // Ende ist / )
+                if (Array_Zwitext[Zeiger] == 0x8D) // Ende ist / )
                 {
                     Bt_Decodieren.Enabled = false;
                     return;
                 }
-                TBox_Klartext.Text += ((char)Decodierung[(Array_Zwitext[Land])]).ToString(); // Decodierung der Textelemente von Zwitext
-                Land++;
+                TBox_Klartext.Text += ((char)Decodierung[(Array_Zwitext[Zeiger])]).ToString(); // Decodierung der Textelemente von Zwitext
+                Zeiger++;
             }
-            while (Land < Array_Zwitext.Length);
+            while (Zeiger < Array_Zwitext.Length);
             Bt_Decodieren.Enabled = false;
         }
         #endregion
