@@ -414,8 +414,8 @@ namespace PX_1000_DES
         private void Laden(byte Header)                      // GTX mit Header laden ,header = 1
                                                              // GTX ohne Header laden, header = 0
         {
-            int i, j, ok;
-            byte PSfehler;
+            int i, j, Laenge;
+            byte Paritaetssumme;
 
             OFD_Oeffnen.Filter = "PX-1000 DES (*.pxc)|*.pxc";
             OFD_Oeffnen.FilterIndex = 1;
@@ -441,14 +441,14 @@ namespace PX_1000_DES
                                 myStream.Position = 4; // Stream auf 4 setzen um die Länge GTX ins Array zu übernehmen
                             }
                             lesen = new byte[Zahl];
-                            ushort leer = 0;
+                            ushort Zeiger = 0;
                             do
                             {
-                                lesen[leer] = (byte)(myStream.ReadByte());  // Byte auslesen
-                                TBox_HexGTX.AppendText("0x" + lesen[leer].ToString("x2") + " ");
-                                leer++;
+                                lesen[Zeiger] = (byte)(myStream.ReadByte());  // Byte auslesen
+                                TBox_HexGTX.AppendText("0x" + lesen[Zeiger].ToString("x2") + " ");
+                                Zeiger++;
                             }
-                            while (leer < Zahl);
+                            while (Zeiger < Zahl);
                             myStream.Close();
                         }
                     }
@@ -458,20 +458,20 @@ namespace PX_1000_DES
                         return;
                     }
                     i = 1;
-                    PSfehler = 0x00;    // für 0x00 wird der nächste Wert beginnend unten gerechnet (im Grunde richtig)
+                    Paritaetssumme = 0x00;    // für 0x00 wird der nächste Wert beginnend unten gerechnet (im Grunde richtig)
                     bool Fehler = false;
 
                     do
                     {
-                        PSfehler ^= (lesen[i - 1]);
+                        Paritaetssumme ^= (lesen[i - 1]);
                         i++;
                         if (i % 9 == 0)
                         {
-                            if (PSfehler != (lesen[(i - 1)]))
+                            if (Paritaetssumme != (lesen[(i - 1)]))
                             {
                                 Fehler = true;
                             }
-                            PSfehler = 0;
+                            Paritaetssumme = 0;
                             i++;
                         }
                     }
@@ -482,8 +482,8 @@ namespace PX_1000_DES
                         TBox_HexGTX.Clear();
                         return;
                     }
-                    ok = (lesen.Length / 9) * 8;
-                    Empfangen = new byte[ok];
+                    Laenge = (lesen.Length / 9) * 8;
+                    Empfangen = new byte[Laenge];
                     i = 0;
                     j = 0;
                     try // GTX in das Entschlüsselungsarray Empfangen kopieren
@@ -496,7 +496,7 @@ namespace PX_1000_DES
                             if (i >= (8 * (j + 1))) // Paritätsübernahme
                             {
                                 j++;
-                                if (j >= ok / 8) // Decodierung fertig
+                                if (j >= Laenge / 8) // Decodierung fertig
                                 {
                                     break;
                                 }
